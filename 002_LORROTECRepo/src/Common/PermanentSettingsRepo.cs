@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using AshproStringExtension;
-using LORROTEC.Models.Models.Login;
 using LORROTEC.Models.Models.Options;
 using LORROTEC.Repo.Interfaces.Common;
 using LORROTEC.Models.Others;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Threading.Tasks;
 using LORROTEC.Models.DTO;
 using LORROTEC.Models.Models.Masters;
-using LORROTEC.Models.Models.Others;
 using LORROTEC.Models.Models.Transactions;
 using LORROTEC.Models.Others;
 using LORROTEC.Repo.Interfaces.Transactions;

@@ -1,0 +1,8 @@
+using LORROTEC.Models.Models.Options;
+
+namespace LORROTEC.Repo.Interfaces.Common
+{
+    public interface IPermanentSettingsRepo : IRepository<PermanentSettings>
+    {
+    }
+}

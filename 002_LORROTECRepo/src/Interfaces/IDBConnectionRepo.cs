@@ -1,0 +1,7 @@
+namespace LORROTEC.Repo.Interfaces
+{
+    public interface IDBConnectionRepo
+    {
+        void SetCDataBaseConnection(string connectionString);
+    }
+}

@@ -1,0 +1,8 @@
+using LORROTEC.Models.Models.Masters;
+
+namespace LORROTEC.Repo.Interfaces.Masters
+{
+    public interface IUnitMasterRepo : IRepository<UnitMaster>
+    {
+    }
+}
