@@ -22,12 +22,12 @@ begin
     delete from dbo.AccountOpeningEntry where AccountOpeningEntryId = $1;
     if not found then h.AccountOpeningEntryId := null; msg := 'Not found'; end if;
   elsif ttype = 'Insert' then
-    h.AccountOpeningEntryId := nextval(pg_get_serial_sequence('dbo.AccountOpeningEntry', 'AccountOpeningEntryId'));
+    h.AccountOpeningEntryId := nextval(pg_get_serial_sequence('dbo.AccountOpeningEntry', 'accountopeningentryid'));
   end if;
   if ttype in ('Insert', 'Update') and h.AccountOpeningEntryId is not null then
     insert into dbo.AccountOpeningEntry select h.*;
     foreach line in array coalesce("type", '{}') loop
-      line.Id := nextval(pg_get_serial_sequence('dbo.AccountOpeningEntryDetails', 'Id'));
+      line.Id := nextval(pg_get_serial_sequence('dbo.AccountOpeningEntryDetails', 'id'));
       line.FK_AccountOpeningEntryId := h.AccountOpeningEntryId;
       insert into dbo.AccountOpeningEntryDetails select line.*;
     end loop;

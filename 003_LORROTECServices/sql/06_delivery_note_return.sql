@@ -27,17 +27,17 @@ begin
     delete from dbo.DeliveryNoteReturn where DeliveryNoteReturnId = $1;
     if not found then h.DeliveryNoteReturnId := null; msg := 'Not found'; end if;
   elsif ttype = 'Insert' then
-    h.DeliveryNoteReturnId := nextval(pg_get_serial_sequence('dbo.DeliveryNoteReturn', 'DeliveryNoteReturnId'));
+    h.DeliveryNoteReturnId := nextval(pg_get_serial_sequence('dbo.DeliveryNoteReturn', 'deliverynotereturnid'));
   end if;
   if ttype in ('Insert', 'Update') and h.DeliveryNoteReturnId is not null then
     insert into dbo.DeliveryNoteReturn select h.*;
     foreach line in array coalesce("type", '{}') loop
-      line.Id := nextval(pg_get_serial_sequence('dbo.DeliveryNoteReturnItem', 'Id'));
+      line.Id := nextval(pg_get_serial_sequence('dbo.DeliveryNoteReturnItem', 'id'));
       line.FK_DeliveryNoteReturnId := h.DeliveryNoteReturnId;
       insert into dbo.DeliveryNoteReturnItem select line.*;
     end loop;
     foreach log in array coalesce(type1, '{}') loop
-      log.STranId := nextval(pg_get_serial_sequence('dbo.StockTranLog', 'STranId'));
+      log.STranId := nextval(pg_get_serial_sequence('dbo.StockTranLog', 'stranid'));
       log.VchrId := h.DeliveryNoteReturnId;
       log.VchrNo := h.DNRetNo;
       log.VchrType := 'DeliveryNoteReturn';
