@@ -131,8 +131,9 @@ class Session(TcpClient client, string postgres)
         {
             string parameter = Encoding.Unicode.GetString(m, p + 1, m[p] * 2).TrimStart('@').ToLowerInvariant();
             p += 1 + m[p] * 2 + 1;
-            var type = Tds.ReadTypeInfo(m, ref p);
-            string value = Tds.ReadValue(type, m, ref p);
+            string value;
+            try { value = Tds.ReadValue(Tds.ReadTypeInfo(m, ref p), m, ref p); }
+            catch (NotSupportedException e) { return Reply(w => { Tds.Error(w, e.Message); Tds.Done(w, 0x02, 0); }); }
             sql.Append(parameters.Count > 0 ? ", " : "").Append('"').Append(parameter.Replace("\"", "\"\"")).Append("\" => $").Append(parameters.Count + 1);
             parameters.Add(new NpgsqlParameter { Value = (object)value ?? DBNull.Value, NpgsqlDbType = NpgsqlDbType.Unknown });
         }
@@ -173,7 +174,7 @@ class Session(TcpClient client, string postgres)
             }
             await transaction.CommitAsync();
         }
-        catch (Exception e) when (e is NpgsqlException or InvalidCastException or OverflowException or NotSupportedException)
+        catch (Exception e) when (e is NpgsqlException or InvalidCastException or OverflowException)
         {
             return Reply(w => { Tds.Error(w, e is PostgresException pe ? pe.MessageText : e.Message); Tds.Done(w, 0x02, 0); });
         }

@@ -36,8 +36,8 @@ namespace LORROTEC.Tests
             var (id, message) = await repo.Create(entry);
             Assert.Equal("Saved", message);
             Assert.Equal(invoiceNo + 1, await repo.GetInvoiceNo("T5"));
-            Assert.Equal(-1500m, Database.Scalar("select Amount from TblAccounting where VoucherId = $1 and AcCode = 'CAPITAL'", id.Value));
-            Assert.Equal(1500m, Database.Scalar("select Amount from TblAccounting where VoucherId = $1 and AcCode = 'CASH'", id.Value));
+            Assert.Equal(-1500m, Database.Scalar("select Amount from TblAccounting where VoucherId = $1 and AcCode = $2", id.Value, "CAPITAL"));
+            Assert.Equal(1500m, Database.Scalar("select Amount from TblAccounting where VoucherId = $1 and AcCode = $2", id.Value, "CASH"));
 
             var loaded = await repo.Get(new { AccountOpeningEntryId = id });
             Assert.Equal("opening", loaded.AccountOpeningEntry.Remarks);

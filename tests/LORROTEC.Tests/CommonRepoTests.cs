@@ -24,9 +24,9 @@ namespace LORROTEC.Tests
         [Fact]
         public async Task ComboFillAndStringListComeFromTheQuery()
         {
-            var units = await repo.GetListForComboFill("select UnitId as Code, UnitName as Name from UnitMaster where UnitName = 'BOX'");
-            Assert.Equal("BOX", Assert.Single(units).Name);
-            Assert.Equal(new[] { "I001", "I002" }, await repo.GetStringListForComboFill("select ItemCode from Item where ItemCode in ('I001', 'I002') order by 1"));
+            var units = await repo.GetListForComboFill("select UnitId as Code, UnitName as Name from UnitMaster order by UnitId");
+            Assert.Contains(units, u => u.Code == "2" && u.Name == "BOX");
+            Assert.Equal(new[] { "I001", "I002" }, await repo.GetStringListForComboFill("select ItemCode from Item order by 1"));
         }
 
         [Fact]
@@ -34,7 +34,7 @@ namespace LORROTEC.Tests
         {
             Assert.Equal((await repo.GetAllAccountList()).Select(a => a.Code), (await repo.GetListForSearch("OppAccount")).Select(a => a.Code));
             var customers = await repo.GetListForSearch("Customer");
-            Assert.Contains(customers, c => c.Name == "C002" && c.Code == Database.Scalar("select AccountsId from Accounts where Code = 'C002'").ToString());
+            Assert.Contains(customers, c => c.Name == "C002" && c.Code == Database.Scalar("select AccountsId from Accounts where Code = $1", "C002").ToString());
             Assert.DoesNotContain(customers, c => c.Name == "CASH");
             Assert.Contains(await repo.GetListForSearch("Salesman"), s => s.Code == "C001" && s.Name == "Al Noor Trading");
             Assert.Null(await repo.GetListForSearch("Supplier"));

@@ -27,7 +27,7 @@ namespace LORROTEC.Tests
                 {
                     DNRetNo = returnNo, DNRetDate = new DateTime(2026, 12, 1), EntryDate = DateTime.Now, BranchId = 1,
                     FK_DeliveryNoteId = lines[0].TransactionHdrId, GrandTotal = 280.60m,
-                    CustomerId = Convert.ToInt32(Database.Scalar("select AccountsId from Accounts where Code = 'C001'"))
+                    CustomerId = Convert.ToInt32(Database.Scalar("select AccountsId from Accounts where Code = $1", "C001"))
                 },
                 deliveryNoteReturnItems = lines,
                 UserCode = "admin"
@@ -35,7 +35,7 @@ namespace LORROTEC.Tests
             var (id, message) = await repo.Create(dto);
             Assert.Equal("Saved", message);
             Assert.Equal(returnNo + 1, await repo.GetMaxDlvryNoteRtnNo());
-            Assert.Equal(36m, Database.Scalar("select InQuantity from StockTranLog where VchrId = $1 and VchrType = 'DeliveryNoteReturn' and itemcode = 'I001'", id.Value));
+            Assert.Equal(36m, Database.Scalar("select InQuantity from StockTranLog where VchrId = $1 and VchrType = $2 and itemcode = $3", id.Value, "DeliveryNoteReturn", "I001"));
 
             var loaded = await repo.Get(new { DeliveryNoteReturnId = id });
             Assert.Equal(new[] { (1, "I001", 3m), (2, "I002", 2m) }, loaded.deliveryNoteReturnItems.Select(l => (l.Id, l.ItemCode, l.Qty)));
@@ -44,7 +44,7 @@ namespace LORROTEC.Tests
             loaded.deliveryNoteReturnItems[0].Qty = 1;
             Assert.Equal((id, "Updated"), await repo.Update(loaded));
             Assert.Equal(1m, (await repo.Get(new { DeliveryNoteReturnId = id })).deliveryNoteReturnItems[0].Qty);
-            Assert.Equal(12m, Database.Scalar("select sum(InQuantity) from StockTranLog where VchrId = $1 and itemcode = 'I001'", id.Value));
+            Assert.Equal(12m, Database.Scalar("select sum(InQuantity) from StockTranLog where VchrId = $1 and itemcode = $2", id.Value, "I001"));
 
             var print = await repo.FetchDataForPrinting(id.Value);
             Assert.Equal(3, print.Tables.Count);
@@ -56,7 +56,7 @@ namespace LORROTEC.Tests
 
             Assert.Equal((id, "Deleted"), await repo.Delete(new { DeliveryNoteReturnId = id }));
             Assert.Null(await repo.Get(new { DeliveryNoteReturnId = id }));
-            Assert.Equal(0L, Database.Scalar("select count(*) from StockTranLog where VchrId = $1 and VchrType = 'DeliveryNoteReturn'", id.Value));
+            Assert.Equal(0L, Database.Scalar("select count(*) from StockTranLog where VchrId = $1 and VchrType = $2", id.Value, "DeliveryNoteReturn"));
         }
 
         [Fact]
