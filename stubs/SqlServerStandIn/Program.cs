@@ -5,7 +5,6 @@
 // Arguments: [port, default 14330] [Npgsql connection string].
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using SqlServerStandIn;
 
 int port = args.Length > 0 ? int.Parse(args[0]) : 14330;

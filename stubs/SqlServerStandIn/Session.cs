@@ -82,6 +82,8 @@ class Session(TcpClient client, string postgres)
         return buffer.ToArray();
     }
 
+    static byte[] ErrorReply(string message) => Reply(w => { Tds.Error(w, message); Tds.Done(w, 0x02, 0); });
+
     // Option table (VERSION, ENCRYPTION), terminator, version 15.0, encryption "not supported".
     static byte[] Prelogin() => [0x00, 0, 11, 0, 6, 0x01, 0, 17, 0, 1, 0xFF, 15, 0, 0, 0, 0, 0, 0x02];
 
@@ -98,7 +100,7 @@ class Session(TcpClient client, string postgres)
         }
         catch (Exception e)
         {
-            return Reply(w => { Tds.Error(w, e.Message); Tds.Done(w, 0x02, 0); });
+            return ErrorReply(e.Message);
         }
         return Reply(w =>
         {
@@ -120,10 +122,10 @@ class Session(TcpClient client, string postgres)
     {
         int p = BitConverter.ToInt32(m, 0);
         int length = BitConverter.ToUInt16(m, p);
-        if (length == 0xFFFF) return Reply(w => { Tds.Error(w, "system procedures are not supported"); Tds.Done(w, 0x02, 0); });
+        if (length == 0xFFFF) return ErrorReply("system procedures are not supported");
         string name = Encoding.Unicode.GetString(m, p + 2, length * 2).Replace("[", "").Replace("]", "");
         if (name.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) name = name[4..];
-        if (!Regex.IsMatch(name, @"^\w+$")) return Reply(w => { Tds.Error(w, $"bad procedure name {name}"); Tds.Done(w, 0x02, 0); });
+        if (!Regex.IsMatch(name, @"^\w+$")) return ErrorReply($"bad procedure name {name}");
         p += 2 + length * 2 + 2;
         var sql = new StringBuilder($"select * from dbo.{name}(");
         var parameters = new List<NpgsqlParameter>();
@@ -133,7 +135,7 @@ class Session(TcpClient client, string postgres)
             p += 1 + m[p] * 2 + 1;
             string value;
             try { value = Tds.ReadValue(Tds.ReadTypeInfo(m, ref p), m, ref p); }
-            catch (NotSupportedException e) { return Reply(w => { Tds.Error(w, e.Message); Tds.Done(w, 0x02, 0); }); }
+            catch (NotSupportedException e) { return ErrorReply(e.Message); }
             sql.Append(parameters.Count > 0 ? ", " : "").Append('"').Append(parameter.Replace("\"", "\"\"")).Append("\" => $").Append(parameters.Count + 1);
             parameters.Add(new NpgsqlParameter { Value = (object)value ?? DBNull.Value, NpgsqlDbType = NpgsqlDbType.Unknown });
         }
@@ -176,7 +178,7 @@ class Session(TcpClient client, string postgres)
         }
         catch (Exception e) when (e is NpgsqlException or InvalidCastException or OverflowException)
         {
-            return Reply(w => { Tds.Error(w, e is PostgresException pe ? pe.MessageText : e.Message); Tds.Done(w, 0x02, 0); });
+            return ErrorReply(e is PostgresException pe ? pe.MessageText : e.Message);
         }
         return Reply(w =>
         {

@@ -189,6 +189,7 @@ static class Tds
         public void Write(BinaryWriter w)
         {
             var scales = new byte[Names.Length];
+            var plp = new bool[Names.Length];
             foreach (var row in Rows)
                 for (int i = 0; i < row.Length; i++)
                     if (row[i] is decimal d) scales[i] = Math.Max(scales[i], d.Scale);
@@ -206,6 +207,7 @@ static class Tds
                     case TypeCode.Single: case TypeCode.Double: w.Write((byte)0x6D); w.Write((byte)8); break;
                     case TypeCode.DateTime: w.Write((byte)0x6F); w.Write((byte)8); break;
                     default:
+                        plp[i] = true;
                         if (types[i] == typeof(byte[])) { w.Write((byte)0xA5); w.Write((ushort)0xFFFF); }
                         else { w.Write((byte)0xE7); w.Write((ushort)0xFFFF); w.Write(Collation); }
                         break;
@@ -215,16 +217,16 @@ static class Tds
             foreach (var row in Rows)
             {
                 w.Write((byte)0xD1);
-                for (int i = 0; i < row.Length; i++) WriteValue(w, row[i], types[i], scales[i]);
+                for (int i = 0; i < row.Length; i++) WriteValue(w, row[i], plp[i], scales[i]);
             }
         }
 
-        static void WriteValue(BinaryWriter w, object value, Type type, byte scale)
+        static void WriteValue(BinaryWriter w, object value, bool plp, byte scale)
         {
             switch (value)
             {
                 case DBNull:
-                    if (type == typeof(byte[]) || Type.GetTypeCode(type) is TypeCode.String or TypeCode.Object or TypeCode.Char) w.Write(ulong.MaxValue);
+                    if (plp) w.Write(ulong.MaxValue);
                     else w.Write((byte)0);
                     return;
                 case short v: w.Write((byte)2); w.Write(v); return;
