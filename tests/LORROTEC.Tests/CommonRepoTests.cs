@@ -45,6 +45,7 @@ namespace LORROTEC.Tests
         {
             var item = Assert.Single(await repo.GetItemDetailsForSearch("I001"));
             Assert.Equal("Bolt M8", item.ItemName);
+            Assert.Equal(("BM8", 1.80m), (item.ArabicName, item.StandardCost));
             Assert.Equal(2.50m, item.SalesRate);
             Assert.Equal(500m, item.Stock);
             Assert.Equal(1m, item.QtyPerUnit);

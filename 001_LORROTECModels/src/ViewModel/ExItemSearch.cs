@@ -1,7 +1,7 @@
 namespace LORROTEC.Models.ViewModel
 {
     /// <summary>
-    /// Flat row for item search results; Stock, SalesRate and StdCost are plain decimals, so a
+    /// Flat row for item search results; Stock, SalesRate and StandardCost are plain decimals, so a
     /// missing value reads as zero, not null.
     /// </summary>
     public class ExItemSearch
@@ -9,10 +9,10 @@ namespace LORROTEC.Models.ViewModel
         public int ItemId { get; set; }
         public string ItemCode { get; set; }
         public string ItemName { get; set; }
-        public string ItemNameAR { get; set; }
+        public string ArabicName { get; set; }
         public decimal SalesRate { get; set; }
         public decimal Stock { get; set; }
-        public decimal StdCost { get; set; }
+        public decimal StandardCost { get; set; }
         public decimal QtyPerUnit { get; set; }
         public string Unit { get; set; }
         public string Location { get; set; }
