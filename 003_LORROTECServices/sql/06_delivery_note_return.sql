@@ -123,6 +123,6 @@ begin
   return next lines;
 end $$;
 
--- The next return number of a branch, of all branches without one.
-create function dbo.fnGetMaxDlvryNoteRtnNo(branchId int default null) returns int language sql as
+-- The next return number of a branch, of all branches for a null one (every argument must be given).
+create function dbo.fnGetMaxDlvryNoteRtnNo(branchId int) returns int language sql as
   'select coalesce(max(DNRetNo), 0) + 1 from dbo.DeliveryNoteReturn where $1 is null or BranchId = $1';

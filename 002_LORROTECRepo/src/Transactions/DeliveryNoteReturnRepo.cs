@@ -97,7 +97,7 @@ namespace LORROTEC.Repo.Transactions
         public async Task<int> GetMaxDlvryNoteRtnNo(int? iBranchId = null)
         {
             int iInvNo = await ORM.ValueFindAsync(
-                $"select dbo.fnGetMaxDlvryNoteRtnNo({iBranchId})"
+                $"select dbo.fnGetMaxDlvryNoteRtnNo({iBranchId?.ToString() ?? "null"})"
             );
             return iInvNo;
         }
