@@ -11,7 +11,7 @@ namespace LORROTEC.Repo
     {
         public static DataTable ListToDataTable<T>(List<T> items)
         {
-            if (items == null || items.Count == 0) return null;
+            if (items == null) return null;
             DataTable dataTable = new DataTable(typeof(T).Name);
             PropertyInfo[] Props = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
             foreach (PropertyInfo prop in Props)

@@ -51,7 +51,7 @@ namespace LORROTEC.Repo
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 

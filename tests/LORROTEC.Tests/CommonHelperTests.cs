@@ -10,10 +10,10 @@ namespace LORROTEC.Tests
     public class CommonHelperTests
     {
         [Fact]
-        public void ListToDataTableGivesNullForNoRowsAndAColumnPerProperty()
+        public void ListToDataTableGivesNullForNoListAndAColumnPerProperty()
         {
             Assert.Null(CommonHelper.ListToDataTable<TblAccounting>(null));
-            Assert.Null(CommonHelper.ListToDataTable(new List<TblAccounting>()));
+            Assert.Empty(CommonHelper.ListToDataTable(new List<TblAccounting>()).Rows);
 
             var table = CommonHelper.ListToDataTable(new List<AccountOpeningEntryDetails>
             {
