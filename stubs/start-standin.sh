@@ -6,8 +6,7 @@ set -e
 cd "$(dirname "$0")/.."
 if ! command -v pg_ctlcluster >/dev/null; then apt-get update && apt-get install -y postgresql; fi
 # A socket lock file left by a server that no longer runs blocks the start when its PID is reused.
-pg_ctlcluster 15 main status >/dev/null 2>&1 || rm -f /var/run/postgresql/.s.PGSQL.5432.lock
-pg_ctlcluster 15 main start 2>/dev/null || pg_ctlcluster 15 main status >/dev/null
+pg_ctlcluster 15 main status >/dev/null 2>&1 || { rm -f /var/run/postgresql/.s.PGSQL.5432.lock; pg_ctlcluster 15 main start; }
 su postgres -c "psql -q -c \"alter user postgres password 'postgres'\""
 if [ -f stubs/standin.pid ]; then kill "$(cat stubs/standin.pid)" 2>/dev/null || true; rm -f stubs/standin.pid; fi
 export PGHOST=localhost PGUSER=postgres PGPASSWORD=postgres
