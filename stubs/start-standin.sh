@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts what the tests and the example need: PostgreSQL 15 with the database lorrotec made afresh
-# from 003_LORROTECServices/sql/, and the SQL Server stand-in on 127.0.0.1:14330 (its PID in
+# from LORROTEC.Services/sql/, and the SQL Server stand-in on 127.0.0.1:14330 (its PID in
 # stubs/standin.pid, its output in stubs/standin.log).
 set -e
 cd "$(dirname "$0")/.."
@@ -12,7 +12,7 @@ if [ -f stubs/standin.pid ]; then kill "$(cat stubs/standin.pid)" 2>/dev/null ||
 export PGHOST=localhost PGUSER=postgres PGPASSWORD=postgres
 dropdb --if-exists --force lorrotec
 createdb lorrotec
-for f in 003_LORROTECServices/sql/*.sql; do psql -q -v ON_ERROR_STOP=1 -d lorrotec -f "$f"; done
+for f in LORROTEC.Services/sql/*.sql; do psql -q -v ON_ERROR_STOP=1 -d lorrotec -f "$f"; done
 dotnet build stubs/SqlServerStandIn -v q -nologo
 nohup dotnet stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll 14330 > stubs/standin.log 2>&1 &
 echo $! > stubs/standin.pid
