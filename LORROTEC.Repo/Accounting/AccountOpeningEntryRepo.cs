@@ -66,11 +66,10 @@ namespace LORROTEC.Repo.Accounting
 
             #region ----------------------- Actual save -------------------------------------------
 
-            var msg = await ORM.InsertAsync_SP(entity.AccountOpeningEntry, ds, Constants.SP_ACCOUNTOPENINGENTRY, new 
+            return await ORM.InsertAsync_SP(entity.AccountOpeningEntry, ds, Constants.SP_ACCOUNTOPENINGENTRY, new 
             {
                 tType = tType
             }, false);
-            return msg;
 
             #endregion
         }
@@ -84,11 +83,10 @@ namespace LORROTEC.Repo.Accounting
 
         public async Task<(int? Id, string Message)> Delete(object entity, int? MenuId = null, decimal? Amount = null)
         {
-            var msg = await ORM.InsertAsync_SP(entity, null, Constants.SP_ACCOUNTOPENINGENTRY, new
+            return await ORM.InsertAsync_SP(entity, null, Constants.SP_ACCOUNTOPENINGENTRY, new
             {
                 tType = Constants.TRANS_DELETE
             }, false);
-            return msg;
         }
 
         public async Task<AccountOpeningEntryDTO> Get(object entity)

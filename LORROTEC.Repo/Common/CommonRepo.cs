@@ -56,8 +56,7 @@ namespace LORROTEC.Repo.Common
 
         public async Task<List<ExItemSearch>> GetItemDetailsForSearch(string ItemCode)
         {
-            List<ExItemSearch> Searches = await ORM.GetListAsync<ExItemSearch>("select  itemId,itm.ItemCode,ItemName,isnull(partno,'')ArabicName,itm.Rate as SalesRate,Stock,StandardCost as StandardCost,isnull(isp.qty,1) as QtyPerUnit, ISNULL(itm.ITEMSIZE,'') 'Location',isnull(Model,'')as Model,ISNULL(PUNIT,ISNULL(UNIT,'EACH')) AS UNIT FROM Item itm Left join itemSalesPriceDetails isp on itm.itemcode = isp.itemcode and itm.Unit = isp.UnitId Where itm.itemcode = '" + ItemCode?.Replace("'", "''") + "' ORDER BY ITEMCODE;");
-            return Searches;
+            return await ORM.GetListAsync<ExItemSearch>("select  itemId,itm.ItemCode,ItemName,isnull(partno,'')ArabicName,itm.Rate as SalesRate,Stock,StandardCost as StandardCost,isnull(isp.qty,1) as QtyPerUnit, ISNULL(itm.ITEMSIZE,'') 'Location',isnull(Model,'')as Model,ISNULL(PUNIT,ISNULL(UNIT,'EACH')) AS UNIT FROM Item itm Left join itemSalesPriceDetails isp on itm.itemcode = isp.itemcode and itm.Unit = isp.UnitId Where itm.itemcode = '" + ItemCode?.Replace("'", "''") + "' ORDER BY ITEMCODE;");
         }
 
         public async Task<List<TransactionSearch>> GetTransactionDetails(string TransactionType)
@@ -79,15 +78,12 @@ namespace LORROTEC.Repo.Common
 
         public async Task<List<TransactionSearch>> GetTransactionDetails(string TransactionType, string parameter, string sValue)
         {
-            List<TransactionSearch> TransactionDetails = new List<TransactionSearch>();
-            TransactionDetails = await ORM.GetListAsync_SP<TransactionSearch>(Constants.SP_SEARCHTRANSACTION, new
+            return await ORM.GetListAsync_SP<TransactionSearch>(Constants.SP_SEARCHTRANSACTION, new
             {
                 strParam = parameter,
                 strValue = sValue,
                 tType = TransactionType
             });
-
-            return TransactionDetails;
         }
     }
 }

@@ -26,8 +26,7 @@ namespace LORROTEC.Repo.Common
 
         public async Task<PermanentSettings> Get(object entity)
         {
-            var result = await ORM.GetAsyncWithparameter_SP<PermanentSettings>(Constants.SP_PERMANENTSETTINGS, entity);
-            return result;
+            return await ORM.GetAsyncWithparameter_SP<PermanentSettings>(Constants.SP_PERMANENTSETTINGS, entity);
         }
 
         public Task<List<PermanentSettings>> GetAll()
@@ -37,11 +36,10 @@ namespace LORROTEC.Repo.Common
 
         public async Task<(int? Id, string Message)> Update(PermanentSettings entity)
         {
-            var msg = await ORM.InsertAsync_SP(entity, null, Constants.SP_PERMANENTSETTINGS, new
+            return await ORM.InsertAsync_SP(entity, null, Constants.SP_PERMANENTSETTINGS, new
             {
                 tType = Constants.TRANS_UPDATE
             }, false);
-            return msg;
         }
     }
 }

@@ -12,27 +12,24 @@ namespace LORROTEC.Repo.Masters
     {
         public async Task<(int? Id, string Message)> Create(UnitMaster entity)
         {
-            var msg = await ORM.InsertAsync_SP(entity, null, Constants.SP_UNIT, new
+            return await ORM.InsertAsync_SP(entity, null, Constants.SP_UNIT, new
             {
                 tType = Constants.TRANS_INSERT
             }, true);
-            return msg;
         }
 
         public async Task<(int? Id, string Message)> Delete(object entity, int? MenuId = null, decimal? Amount = null)
         {
-            var msg = await ORM.InsertAsync_SP(entity, null, Constants.SP_UNIT, new
+            return await ORM.InsertAsync_SP(entity, null, Constants.SP_UNIT, new
             {
                 tType = Constants.TRANS_DELETE
             }, true);
-            return msg;
         }
 
         public async Task<UnitMaster> Get(object entity)
         {
             var result = await ORM.GetListNewAsync_SP<UnitMaster>(Constants.SP_UNIT, entity);
-            var item = result.Item1.FirstOrDefault();
-            return item;
+            return result.Item1.FirstOrDefault();
         }
 
         public async Task<List<UnitMaster>> GetAll()
@@ -43,11 +40,10 @@ namespace LORROTEC.Repo.Masters
 
         public async Task<(int? Id, string Message)> Update(UnitMaster entity)
         {
-            var msg = await ORM.InsertAsync_SP(entity, null, Constants.SP_UNIT, new
+            return await ORM.InsertAsync_SP(entity, null, Constants.SP_UNIT, new
             {
                 tType = Constants.TRANS_UPDATE
             }, true);
-            return msg;
         }
     }
 }

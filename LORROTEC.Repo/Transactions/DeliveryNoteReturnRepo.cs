@@ -35,12 +35,11 @@ namespace LORROTEC.Repo.Transactions
 
             #region ----------------------- Actual save -------------------------------------------
 
-            var msg = await ORM.InsertAsync_SP(entity.deliveryNoteReturn, ds, Constants.SP_DELIVERYNOTERETURN, new
+            return await ORM.InsertAsync_SP(entity.deliveryNoteReturn, ds, Constants.SP_DELIVERYNOTERETURN, new
             {
                 tType = tType, 
                 UserCode = entity.UserCode
             }, false);
-            return msg;
 
             #endregion
         }
@@ -52,11 +51,10 @@ namespace LORROTEC.Repo.Transactions
 
         public async Task<(int? Id, string Message)> Delete(object entity, int? MenuId = null, decimal? Amount = null)
         {
-            var msg = await ORM.InsertAsync_SP(entity, null, Constants.SP_DELIVERYNOTERETURN, new
+            return await ORM.InsertAsync_SP(entity, null, Constants.SP_DELIVERYNOTERETURN, new
             {
                 tType = Constants.TRANS_DELETE,
             }, false);
-            return msg;
         }
 
         public async Task<DeliveryNoteReturnDTO> Get(object entity)
@@ -104,19 +102,17 @@ namespace LORROTEC.Repo.Transactions
 
         public async Task<Customer> GetCustomerDetails(string customerCode)
         {
-            var ent = await ORM.GetAsyncWithparameter_SP<Customer>(Constants.SP_GETCUSTOMER,new
+            return await ORM.GetAsyncWithparameter_SP<Customer>(Constants.SP_GETCUSTOMER,new
             {
                 Code=customerCode
             });
-            return ent;
         }
 
         public async Task<List<FillComboModel>> GetListForSearch()
         {
-            List<FillComboModel> items = await ORM.GetListAsync<FillComboModel>(
+            return await ORM.GetListAsync<FillComboModel>(
                        $"select {Constants.I_CODE} Code,{Constants.I_NAME} Name from {Constants.T_ITEM}"
                        );
-            return items;
         }
 
         public async Task<List<Transaction>> GetDeliveryNoteItem(int deliveryNoteId, string dnNo)
@@ -129,11 +125,10 @@ namespace LORROTEC.Repo.Transactions
 
         public async Task<DataSet> FetchDataForPrinting(int dlvryNoteRtnId)
         {
-            var result = await ORM.GetDataSetAsync_SP(Constants.SP_DELIVERYNOTERETURNPRINT, new
+            return await ORM.GetDataSetAsync_SP(Constants.SP_DELIVERYNOTERETURNPRINT, new
             {
                 deliveryNoteReturnId = dlvryNoteRtnId
             });
-            return result;
         }
     }
 }
