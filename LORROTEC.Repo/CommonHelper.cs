@@ -30,7 +30,7 @@ namespace LORROTEC.Repo
                             break;
                         case "Byte[]":
                             if (Props[i].GetValue(item, null) != null)
-                            { values[i] = (byte[])Props[i].GetValue(item, null); }
+                            { values[i] = Props[i].GetValue(item, null); }
                             else
                             { values[i] = null; }
                             break;

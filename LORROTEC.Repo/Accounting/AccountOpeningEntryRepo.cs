@@ -104,7 +104,7 @@ namespace LORROTEC.Repo.Accounting
                 entEntryDetails.Add(new ExAccountOpeningEntryDetails
                 {
                     AccountCode = item.AccountCode,
-                    AccountName = (dynamic)await ORM.ValueFindAsync($"Select Account from Accounts where Code = '{item.AccountCode?.Replace("'", "''")}'"),
+                    AccountName = await ORM.ValueFindAsync($"Select Account from Accounts where Code = '{item.AccountCode?.Replace("'", "''")}'"),
                     Debit = item.Debit,
                     Credit = item.Credit,
                     FK_AccountId = item.FK_AccountId,
